@@ -1,0 +1,23 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+public class keepScore : MonoBehaviour
+{
+    
+    /// <summary>
+    /// Survives scene loads until death is detected.
+    /// </summary>
+    void Awake()
+    {
+        GameObject[] gameObj = GameObject.FindGameObjectsWithTag("Canvas");
+        DontDestroyOnLoad(gameObject);
+    }
+
+    void Update(){
+        // Needs death.instace to exist in the scene, or this call fails.
+        if (death.instace.isDead()){
+            Destroy(gameObject);
+        }
+    }
+
+}
