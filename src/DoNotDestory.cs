@@ -7,7 +7,7 @@ public class DoNotDestory : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        if (GameObject.FindGameObjectsWithTag("Music").Length < 1)
+        if (GameObject.FindGameObjectsWithTag("Music").Length > 1)
         {
             Destroy(gameObject);
         }
