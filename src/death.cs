@@ -3,13 +3,13 @@ using UnityEngine.SceneManagement;
 
 public class death : MonoBehaviour
 {
-    public static death instace;
+    public static death instance;
     private bool hasFall;
     public Transform deahtHit;
     public LayerMask deathLayer;
     void Awake()
     {
-        instace = this;
+        instance = this;
     }
     /// <summary>
     /// Touching the death layer destroys this object and reloads "level 1", restarting progress.

@@ -14,8 +14,8 @@ public class keepScore : MonoBehaviour
     }
 
     void Update(){
-        // Needs death.instace to exist in the scene, or this call fails.
-        if (death.instace.isDead()){
+        // Needs death.instance to exist in the scene, or this call fails.
+        if (death.instance.isDead()){
             Destroy(gameObject);
         }
     }
